@@ -9,6 +9,7 @@ public class ApplicationManager : MonoBehaviour
 
         // Time scale carries over between scenes, so a pause left at zero is undone here.
         Time.timeScale = 1f;
+        AdNetwork.loadAdNetwork();
 
     }
    public  void Quit() {

@@ -18,7 +18,7 @@ public class CarHit : MonoBehaviour
 	}
 	void Update ()
 	{
-
+		ScaleBar ();
 	}
 
 	void OnEnable ()

@@ -66,7 +66,7 @@ public class LevelSelection : MonoBehaviour {
 
 		// The lock overlays are always toggled opposite to the start prompt and the objective
 		// text.
-		if (!GameManager.instance.isCurrenLevelLocked ()) {
+		if (GameManager.instance.isCurrenLevelLocked ()) {
 			lockedImage.gameObject.SetActive (true);
 			lockedTextImage.gameObject.SetActive (true);
 
@@ -156,7 +156,7 @@ public class LevelSelection : MonoBehaviour {
 
 
 	public void PlayGame (){
-	
+		Application.LoadLevel (2);
 	}
 
 

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GamePlayManager : MonoBehaviour {
+
+	public bool gameIsPaued;
+}
