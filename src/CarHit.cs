@@ -49,7 +49,7 @@ public class CarHit : MonoBehaviour
 				}	
 				if (damgeText) {
 					damgeText.gameObject.SetActive (true);
-					damgeText.text = "Health -" + C.relativeVelocity.magnitude/3;
+					damgeText.text = "Health -" + C.relativeVelocity.magnitude/2;
 					// Each hit starts its own half-second hide timer.
 					StartCoroutine(HideDamageText());
 				}

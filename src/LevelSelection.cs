@@ -95,9 +95,12 @@ public class LevelSelection : MonoBehaviour {
 
 	/// <summary>
 	/// For levels 1 to 10, this makes LevelCount equal to Level. Any other level leaves both the
-	/// text and LevelCount unchanged.
+	/// text and LevelCount unchanged, as does an unassigned objective text.
 	/// </summary>
 	void UpdateObjectiveText(){
+		if (objectiveText == null) {
+			return;
+		}
 		switch (GameManager.instance.Level) {
 		case 1:	
 			objectiveText.text = "Reach to the destination";

@@ -50,7 +50,7 @@ public class LevelTime : MonoBehaviour {
 		}
 
 
-		if (levelTimeRemaining <= 0) {
+		if (timeEnabled && levelTimeRemaining <= 0) {
 			timeEnabled=false;
 			levelManager.levelFailed (gameObject);
 		}
@@ -76,8 +76,8 @@ public class LevelTime : MonoBehaviour {
 
 
 	/// <summary>
-	/// Returns the digits after the point, rounded to two places, as an integer: 12.57 gives 57 and
-	/// 12.5 gives 5.
+	/// Returns the digits after the point, rounded to two places, as an integer: 12.57 gives 57,
+	/// 12.5 gives 5, and 12 or 0.001 gives 0.
 	/// </summary>
 	int FractionalPart(double n)
 	{
@@ -85,6 +85,9 @@ public class LevelTime : MonoBehaviour {
 		
 		string FractionalString=n.ToString("#.##", CultureInfo.InvariantCulture);
 
+		if (FractionalString.IndexOf(".") < 0) {
+			return 0;
+		}
 		return int.Parse( FractionalString.Substring(FractionalString.IndexOf(".") + 1));
 	}
 

@@ -111,10 +111,10 @@ public class Vehicle : MonoBehaviour {
 
 		if (VehicleObject.GetComponent<VehicleControl> ()) {
 						VehicleObject.GetComponent<VehicleControl> ().activeControl = false;
+		}
 						if (VehicleObject.GetComponent<CarHit> ()) {
 					VehicleObject.GetComponent<CarHit> ().enabled = false;
 				}
-		}
 	 
 
 		foreach (GameObject go in enableOnDeactive)

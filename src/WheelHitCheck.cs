@@ -53,7 +53,7 @@ public class WheelHitCheck : MonoBehaviour {
 				timer-=Time.deltaTime;
 			}
 				// A new coroutine starts every frame while on target. Each one reads hitTest only
-				// once, when its delay ends.
+				// once, when its delay ends; leaving the target stops them all.
 				StartCoroutine (checkAfterDelay (parkingTime));
 
 				 
@@ -61,6 +61,7 @@ public class WheelHitCheck : MonoBehaviour {
 				
 		}
 		else{
+			StopAllCoroutines ();
 			timer =parkingTime;
 			if(timeBar!=null)
 			{

@@ -413,6 +413,10 @@ namespace UnityEngine {
 			Engine.routines.Add (r);
 			Engine.Step (r);
 		}
+
+		public void StopAllCoroutines () {
+			Engine.routines.RemoveAll (r => r.owner == this);
+		}
 	}
 
 	public struct Vector3 {

@@ -130,7 +130,9 @@ public class GameTests : IDisposable {
 		Assert.True (Active ("LockedTextImage"));
 		Assert.False (Active ("TapToStart"));
 		Assert.False (Active ("ObjectiveText"));
+		Get<LevelSelection> ("LevelSelection").objectiveText = null;
 		Run ("send LevelSelection PreviousLevel", "send LevelSelection PlayGame");
+		Assert.DoesNotContain ("NullReferenceException", log.ToString ());
 		Assert.Equal (1, GameConstants.LevelCount);
 		Assert.NotNull (Find ("Bus"));
 	}
@@ -166,10 +168,15 @@ public class GameTests : IDisposable {
 		Assert.Equal ("1:59:9", Get<Text> ("LevelTime").text);
 		Assert.Equal (119.9f / 120, Find ("TimeBar").transform.localScale.x, 3);
 		Assert.Equal (120, PlayerPrefs.GetInt ("Time"));
-		Run ("wait 119.8");
+		Run ("frames 9");
+		Assert.Equal ("1:59:0", Get<Text> ("LevelTime").text);
+		Run ("wait 118.9");
 		Assert.False (Active ("FailPopUp"));
 		Run ("wait 0.2");
 		Assert.True (Active ("FailPopUp"));
+		// The level fails once: a revive is not undone on the next frame.
+		Run ("send FailPopUp ShowRewardedVideo", "frames 1");
+		Assert.False (Active ("FailPopUp"));
 	}
 
 	[Fact]
@@ -242,7 +249,7 @@ public class GameTests : IDisposable {
 
 	[Fact]
 	public void HitInDamageModeCostsHealthAndFailsAtNone () {
-		Play (2, "frames 1", "mode 2");
+		Play (2, "frames 1", "send VehicleManager ActivateVehicle Bus", "mode 2");
 		Assert.Contains ("vibrate", Run ("hit Bus Wall 12"));
 		Assert.Equal (94f, Get<Health> ("Bus").health);
 		Run ("frames 4");
@@ -283,7 +290,8 @@ public class GameTests : IDisposable {
 		Run ("ground none", "frames 1");
 		Assert.False (Active ("ParkingBar"));
 		Assert.Equal (5f, Get<WheelHitCheck> ("Bus").timer);
-		Run ("wait 5", "ground Parking", "wait 5");
+		// Back on the spot just as a check from the first stay ends: that check no longer counts.
+		Run ("wait 3.9", "ground Parking", "wait 5");
 		Assert.False (Active ("SuccessPanel"));
 		Run ("frames 1");
 		Assert.True (Active ("SuccessPanel"));
