@@ -65,13 +65,8 @@ public class CarHit : MonoBehaviour
 	void ScaleBar ()
 	{// Handle null exceptions
 		if (healthBar != null && CarHealth) {
-			// Get reference to health bar's current 3D scale
-			Vector3 healthScale = healthBar.rectTransform.localScale;
 			//Get current health of health script
-			healthScale.x = CarHealth.HealthPercentageRemainig;
-
-			// Only the fill amount changes; localScale is left as it is.
-			healthBar.fillAmount = healthScale.x;
+			healthBar.fillAmount = CarHealth.HealthPercentageRemainig;
 
 		}
 	}

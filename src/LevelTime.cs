@@ -65,8 +65,7 @@ public class LevelTime : MonoBehaviour {
 		// The display is built from the remaining time. For 125.4 s, minutes is 2.09 and seconds
 		// is 5.4, giving "2:5:4".
 		TimeString = TimeString + (int)seconds + ":";
-		int fractionData = FractionalPart (levelTimeRemaining);
-		TimeString += fractionData;
+		TimeString += FractionalPart (levelTimeRemaining);
 
 		timeText.text = TimeString;
 
